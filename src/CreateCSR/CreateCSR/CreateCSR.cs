@@ -104,9 +104,9 @@ namespace CreateCSR
 		{
 			bool error = false;
 
-			foreach (var control in this.Controls)
+			foreach (var control in this.tab_CSR.Controls)
 			{
-				if( control.GetType() == typeof(TextBox) )
+				if( control.GetType() == typeof(TextBox) && ((TextBox)control).Enabled )
 				{
 					err.SetError( ((TextBox)control),"");
 					if(string.IsNullOrWhiteSpace( (((TextBox)control).Text)) )
@@ -154,11 +154,11 @@ namespace CreateCSR
 
 				string arguments = string.Empty;
 
-				arguments = "req -new -key " + QuoteArgument(privateKeyFile) + " -nodes -out " + QuoteArgument(outputFile);
+				arguments = "req -new -key " + QuoteArgument(privateKeyFile) + " -passin " + QuoteArgument("file:" + m_PassWordFile) + " -nodes -out " + QuoteArgument(outputFile);
 
 				// Customer info
 				arguments += " -subj " + QuoteArgument("/C=" + tb_Country.Text + "/ST=" + tb_State.Text +
-					"/L=" + tb_City.Text + "/O=NA/CN=NA");
+					"/L=" + tb_City.Text + "/O=NA/CN=" + tb_DomainName.Text);
 
 				// Setting process parameters
 				process.StartInfo.FileName = command;
@@ -257,7 +257,8 @@ namespace CreateCSR
 
 			if(error)
 			{
-				this.err.SetError(tb_PrivateKeyPw, badCharMessage);
+				if(!string.IsNullOrEmpty(badCharMessage))
+					this.err.SetError(tb_PrivateKeyPw, badCharMessage);
 				return;
 			}
 
@@ -275,7 +276,10 @@ namespace CreateCSR
 
                 using (System.IO.FileStream fileStream = new System.IO.FileStream(m_PassWordFile,System.IO.FileMode.CreateNew))
 				{
+					var eol = System.Text.Encoding.ASCII.GetBytes(Environment.NewLine);
 					var arr = System.Text.Encoding.ASCII.GetBytes(tb_PrivateKeyPw.Text);
+					fileStream.Write(arr,0,arr.Length);
+					fileStream.Write(eol,0,eol.Length);
 					fileStream.Write(arr,0,arr.Length);
 				}
 			}
@@ -328,7 +332,7 @@ namespace CreateCSR
 			this.tb_RsaItems.Text = "Your Private Key will be written to:\r\n" + privateKeyFile;
 
 			// Command line
-			// openssl.exe genrsa -out {FileName} 2048 -des3 -passout File:
+			// openssl.exe genrsa -out {FileName} -des3 -passout file: 2048
 
 			try
 			{
@@ -344,7 +348,7 @@ namespace CreateCSR
 
 				string arguments = string.Empty;
 
-				arguments = "genrsa -out " + QuoteArgument(outputFile) + " " + 2048 + " " + "-des3" + " " + "-passout " + QuoteArgument("File:" + m_PassWordFile);
+				arguments = "genrsa -out " + QuoteArgument(outputFile) + " " + "-des3" + " " + "-passout " + QuoteArgument("file:" + m_PassWordFile) + " " + 2048;
 
 				// Setting process parameters
 				process.StartInfo.FileName = command;
@@ -392,7 +396,7 @@ namespace CreateCSR
 
 			bool error = false;
 			// Command line
-			// openssl pkcs12 -export -des3 -in certificate.crt -inkey private.key -passout file:KeyPw.kpw -out SHA1.pfx
+			// openssl pkcs12 -export -in certificate.crt -inkey private.key -passin file:KeyPw.kpw -passout file:KeyPw.kpw -out SHA1.pfx
 
 			try
 			{
@@ -411,7 +415,7 @@ namespace CreateCSR
 
 				string arguments = string.Empty;
 
-				arguments = "pkcs12 -export -des3 -in " + QuoteArgument(crtFile) + " -inkey " + QuoteArgument(privateKeyFile) + " -passout " + QuoteArgument("file:" + pwFile) + " -out " + QuoteArgument(outputFile);
+				arguments = "pkcs12 -export -in " + QuoteArgument(crtFile) + " -inkey " + QuoteArgument(privateKeyFile) + " -passin " + QuoteArgument("file:" + pwFile) + " -passout " + QuoteArgument("file:" + pwFile) + " -out " + QuoteArgument(outputFile);
 
 				// Setting process parameters
 				process.StartInfo.FileName = command;
