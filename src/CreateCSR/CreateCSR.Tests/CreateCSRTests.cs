@@ -50,6 +50,14 @@ namespace CreateCSR.Tests
 			Click("btn_StartNext_Click");
 		}
 
+		// A customer folder as an earlier run left it; each file holds "x".
+		private void Begun(params string[] files)
+		{
+			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(CertificatesPath, "Acme"));
+			foreach (var file in files)
+				System.IO.File.WriteAllText(CustomerFile(file), "x");
+		}
+
 		private void GenerateCsr(string city, string domainName)
 		{
 			Get<TextBox>("tb_Country").Text = "US";
@@ -106,14 +114,12 @@ namespace CreateCSR.Tests
 		}
 
 		[Theory]
+		[InlineData(new[] { "KeyPw.kpw" }, "Generate Private Key")]
 		[InlineData(new[] { "KeyPw.kpw", "private.key" }, "Generate CSR")]
 		[InlineData(new[] { "KeyPw.kpw", "private.key", "customer.csr" }, "Create PFX")]
 		public void CustomerAlreadyBegunResumesAtItsStep(string[] files, string tab)
 		{
-			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(CertificatesPath, "Acme"));
-			foreach (var file in files)
-				System.IO.File.WriteAllText(CustomerFile(file), "x");
-
+			Begun(files);
 			Start("");
 
 			Assert.Equal(tab, SelectedTab);
@@ -129,6 +135,15 @@ namespace CreateCSR.Tests
 
 			Assert.StartsWith("-----BEGIN ENCRYPTED PRIVATE KEY-----", System.IO.File.ReadAllText(CustomerFile("private.key")));
 			Assert.Equal("Generate CSR", SelectedTab);
+		}
+
+		[Fact]
+		public void FailedGenrsaStaysOnPrivateKey()
+		{
+			Get<TabControl>("tabControl1").SelectTab("tab_Private");
+			Click("btn_RsaNext_Click");
+
+			Assert.Equal("Generate Private Key", SelectedTab);
 		}
 		#endregion
 
@@ -155,6 +170,17 @@ namespace CreateCSR.Tests
 
 			Assert.Equal(message, Error(box));
 			Assert.False(System.IO.File.Exists(CustomerFile("customer.csr")));
+		}
+
+		[Fact]
+		public void UnreadablePrivateKeyWritesNoCsr()
+		{
+			Begun("KeyPw.kpw", "private.key");
+			Start("");
+			GenerateCsr("Albany", "www.example.com");
+
+			Assert.False(System.IO.File.Exists(CustomerFile("customer.csr")));
+			Assert.Equal("", Get<RichTextBox>("rtb_CSR").Text);
 		}
 		#endregion
 
@@ -187,6 +213,18 @@ namespace CreateCSR.Tests
 
 			Assert.Equal("You must specify the location of the Certificate File", Error("tb_CrtFile"));
 			Assert.False(System.IO.File.Exists(CustomerFile("WebPortal_SHA1.pfx")));
+		}
+
+		[Fact]
+		public void WrongCertificateLetsAnotherBeChosen()
+		{
+			Begun("KeyPw.kpw", "private.key", "customer.csr", "wrong.crt");
+			Start("");
+			typeof(CreateCSR).GetField("m_CrtFile", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_Form, CustomerFile("wrong.crt"));
+			Click("btn_CreatePfx_Click");
+
+			Assert.Contains("There was an error creating the PFX file", Get<RichTextBox>("rtb_Pfx").Text);
+			Assert.True(Get<Button>("btn_Browse").Enabled);
 		}
 		#endregion
 	}

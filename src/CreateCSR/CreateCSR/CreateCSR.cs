@@ -170,6 +170,8 @@ namespace CreateCSR
 				process.Start();
 
 				process.WaitForExit();
+				if(process.ExitCode != 0)
+					return;
 			}
 			catch (Exception)
 			{
@@ -231,7 +233,7 @@ namespace CreateCSR
 				error = true;
 			}
 
-			if(string.IsNullOrWhiteSpace(tb_PrivateKeyPw.Text))
+			if(!System.IO.File.Exists(System.IO.Path.Combine(m_CustomerPath,"KeyPw.kpw")) && string.IsNullOrWhiteSpace(tb_PrivateKeyPw.Text))
 			{
 				err.SetError(this.tb_PrivateKeyPw, "You must enter a Private Key Password");
 				error = true;
@@ -360,6 +362,8 @@ namespace CreateCSR
 				process.Start();
 
 				process.WaitForExit();
+				if(process.ExitCode != 0)
+					return;
 			}
 			catch (Exception)
 			{
@@ -452,6 +456,7 @@ namespace CreateCSR
 			if(error)
 			{
 				this.rtb_Pfx.AppendText("There was an error creating the PFX file");
+				this.btn_Browse.Enabled = true;
 				return;
 			}
 
