@@ -53,7 +53,7 @@ namespace CreateCSR
 		private System.Windows.Forms.TabPage tab_Start;
 		private System.Windows.Forms.Button btn_StartNext;
 		private System.Windows.Forms.TextBox tb_PrivateKeyPw;
-		private System.Windows.Forms.Label lbl_PrivateKeyWp;
+		private System.Windows.Forms.Label lbl_PrivateKeyPw;
 		private System.Windows.Forms.Label label9;
 		private System.Windows.Forms.TextBox tb_CustomerName;
 		private System.Windows.Forms.Label label8;
@@ -128,14 +128,14 @@ namespace CreateCSR
 			this.rtb_CSR.Clear();
 
 			// customer.csr
-			string pathAux = System.IO.Path.Combine(m_CustomerPath,"customer.csr");
+			string csrPath = System.IO.Path.Combine(m_CustomerPath,"customer.csr");
 			string privateKeyPath = System.IO.Path.Combine(m_CustomerPath, "private.key");
 
 			// Geting files path
-			string outputFile = pathAux.Replace('\\','/');
+			string outputFile = csrPath.Replace('\\','/');
 			string privateKeyFile = privateKeyPath.Replace('\\','/');
 
-			this.tb_CsrWhere.Text = "Your CSR will be written to:\r\n" + pathAux;
+			this.tb_CsrWhere.Text = "Your CSR will be written to:\r\n" + csrPath;
 
 			// Command line
 			//openssl req -new -key private.key -nodes -out customer.csr -subj/C = Pais/ST = Estado/L = Ciudad/O = Organización/CN = Nombre del dominio
@@ -178,7 +178,7 @@ namespace CreateCSR
 				return;
 			}
 
-			rtb_CSR.Text = System.IO.File.ReadAllText(pathAux);
+			rtb_CSR.Text = System.IO.File.ReadAllText(csrPath);
 		}
 
 		#endregion
@@ -279,10 +279,10 @@ namespace CreateCSR
                 using (System.IO.FileStream fileStream = new System.IO.FileStream(m_PassWordFile,System.IO.FileMode.CreateNew))
 				{
 					var eol = System.Text.Encoding.ASCII.GetBytes(Environment.NewLine);
-					var arr = System.Text.Encoding.ASCII.GetBytes(tb_PrivateKeyPw.Text);
-					fileStream.Write(arr,0,arr.Length);
+					var pwBytes = System.Text.Encoding.ASCII.GetBytes(tb_PrivateKeyPw.Text);
+					fileStream.Write(pwBytes,0,pwBytes.Length);
 					fileStream.Write(eol,0,eol.Length);
-					fileStream.Write(arr,0,arr.Length);
+					fileStream.Write(pwBytes,0,pwBytes.Length);
 				}
 			}
 			else
@@ -295,10 +295,10 @@ namespace CreateCSR
 					using (System.IO.FileStream fileStream = new System.IO.FileStream(m_PassWordFile,System.IO.FileMode.CreateNew))
 					{
 						var eol = System.Text.Encoding.ASCII.GetBytes(Environment.NewLine);
-						var arr = System.Text.Encoding.ASCII.GetBytes(tb_PrivateKeyPw.Text);
-						fileStream.Write(arr,0,arr.Length);
+						var pwBytes = System.Text.Encoding.ASCII.GetBytes(tb_PrivateKeyPw.Text);
+						fileStream.Write(pwBytes,0,pwBytes.Length);
 						fileStream.Write(eol,0,eol.Length);
-						fileStream.Write(arr,0,arr.Length);
+						fileStream.Write(pwBytes,0,pwBytes.Length);
 					}
 				}
 			}
@@ -314,7 +314,7 @@ namespace CreateCSR
 
             if(!System.IO.File.Exists(m_PassWordFile))
             {
-				this.lbl_PrivateKeyWp.Visible = true;
+				this.lbl_PrivateKeyPw.Visible = true;
 				this.tb_PrivateKeyPw.Visible = true;
 				tb_NotSupported.Visible = true;
 				tb_PrivateKeyPw.Focus();
@@ -530,7 +530,7 @@ namespace CreateCSR
 			this.tb_NotSupported = new System.Windows.Forms.TextBox();
 			this.btn_StartNext = new System.Windows.Forms.Button();
 			this.tb_PrivateKeyPw = new System.Windows.Forms.TextBox();
-			this.lbl_PrivateKeyWp = new System.Windows.Forms.Label();
+			this.lbl_PrivateKeyPw = new System.Windows.Forms.Label();
 			this.label9 = new System.Windows.Forms.Label();
 			this.tb_CustomerName = new System.Windows.Forms.TextBox();
 			this.label8 = new System.Windows.Forms.Label();
@@ -664,7 +664,7 @@ namespace CreateCSR
 			this.tab_Start.Controls.Add(this.tb_NotSupported);
 			this.tab_Start.Controls.Add(this.btn_StartNext);
 			this.tab_Start.Controls.Add(this.tb_PrivateKeyPw);
-			this.tab_Start.Controls.Add(this.lbl_PrivateKeyWp);
+			this.tab_Start.Controls.Add(this.lbl_PrivateKeyPw);
 			this.tab_Start.Controls.Add(this.label9);
 			this.tab_Start.Controls.Add(this.tb_CustomerName);
 			this.tab_Start.Controls.Add(this.label8);
@@ -705,15 +705,15 @@ namespace CreateCSR
 			this.tb_PrivateKeyPw.TabIndex = 5;
 			this.tb_PrivateKeyPw.Visible = false;
 			// 
-			// lbl_PrivateKeyWp
+			// lbl_PrivateKeyPw
 			// 
-			this.lbl_PrivateKeyWp.AutoSize = true;
-			this.lbl_PrivateKeyWp.Location = new System.Drawing.Point(21, 417);
-			this.lbl_PrivateKeyWp.Name = "lbl_PrivateKeyWp";
-			this.lbl_PrivateKeyWp.Size = new System.Drawing.Size(113, 13);
-			this.lbl_PrivateKeyWp.TabIndex = 4;
-			this.lbl_PrivateKeyWp.Text = "Private Key Password:";
-			this.lbl_PrivateKeyWp.Visible = false;
+			this.lbl_PrivateKeyPw.AutoSize = true;
+			this.lbl_PrivateKeyPw.Location = new System.Drawing.Point(21, 417);
+			this.lbl_PrivateKeyPw.Name = "lbl_PrivateKeyPw";
+			this.lbl_PrivateKeyPw.Size = new System.Drawing.Size(113, 13);
+			this.lbl_PrivateKeyPw.TabIndex = 4;
+			this.lbl_PrivateKeyPw.Text = "Private Key Password:";
+			this.lbl_PrivateKeyPw.Visible = false;
 			// 
 			// label9
 			// 
