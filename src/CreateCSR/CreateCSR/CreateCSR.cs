@@ -152,9 +152,7 @@ namespace CreateCSR
 					throw new Exception(String.Format("The executable file \"{0}\" does not exist.", command));
 				}
 
-				string arguments = string.Empty;
-
-				arguments = "req -new -key " + QuoteArgument(privateKeyFile) + " -passin " + QuoteArgument("file:" + m_PassWordFile) + " -nodes -out " + QuoteArgument(outputFile);
+				string arguments = "req -new -key " + QuoteArgument(privateKeyFile) + " -passin " + QuoteArgument("file:" + m_PassWordFile) + " -nodes -out " + QuoteArgument(outputFile);
 
 				// Customer info
 				arguments += " -subj " + QuoteArgument("/C=" + tb_Country.Text + "/ST=" + tb_State.Text +
@@ -348,9 +346,7 @@ namespace CreateCSR
 					throw new Exception(String.Format("The executable file \"{0}\" does not exist.", command));
 				}
 
-				string arguments = string.Empty;
-
-				arguments = "genrsa -out " + QuoteArgument(outputFile) + " " + "-des3" + " " + "-passout " + QuoteArgument("file:" + m_PassWordFile) + " " + 2048;
+				string arguments = "genrsa -out " + QuoteArgument(outputFile) + " -des3 -passout " + QuoteArgument("file:" + m_PassWordFile) + " 2048";
 
 				// Setting process parameters
 				process.StartInfo.FileName = command;
@@ -417,9 +413,7 @@ namespace CreateCSR
 					throw new Exception(String.Format("The executable file \"{0}\" does not exist.", command));
 				}
 
-				string arguments = string.Empty;
-
-				arguments = "pkcs12 -export -in " + QuoteArgument(crtFile) + " -inkey " + QuoteArgument(privateKeyFile) + " -passin " + QuoteArgument("file:" + pwFile) + " -passout " + QuoteArgument("file:" + pwFile) + " -out " + QuoteArgument(outputFile);
+				string arguments = "pkcs12 -export -in " + QuoteArgument(crtFile) + " -inkey " + QuoteArgument(privateKeyFile) + " -passin " + QuoteArgument("file:" + pwFile) + " -passout " + QuoteArgument("file:" + pwFile) + " -out " + QuoteArgument(outputFile);
 
 				// Setting process parameters
 				process.StartInfo.FileName = command;
