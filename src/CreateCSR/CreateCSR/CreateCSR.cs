@@ -104,14 +104,14 @@ namespace CreateCSR
 		{
 			bool error = false;
 
-			foreach (var control in this.tab_CSR.Controls)
+			foreach (Control control in this.tab_CSR.Controls)
 			{
-				if( control.GetType() == typeof(TextBox) && ((TextBox)control).Enabled )
+				if( control.GetType() == typeof(TextBox) && control.Enabled )
 				{
-					err.SetError( ((TextBox)control),"");
-					if(string.IsNullOrWhiteSpace( (((TextBox)control).Text)) )
+					err.SetError( control,"");
+					if(string.IsNullOrWhiteSpace( control.Text) )
 					{
-						err.SetError( ((TextBox)control),"Value must be specified");
+						err.SetError( control,"Value must be specified");
 						error = true;
 					}
 				}
